@@ -62,9 +62,8 @@ namespace MzServiceTickerBusiness
                 }
             }
 
-            // Exactly one match is expected, on the assumption that it is the record being
-            // updated; zero matches also raise the AlreadyExists message.
-            if (CountUniqueObject(businessObject) != 1)
+            // Another record (another id) holding the same Unique values blocks the update.
+            if (CountUniqueObject(businessObject, id) != 0)
             {
                 string messageKey = businessObject.GetType().Name + "AlreadyExists";
                 throw new MzException(MessageGetter.GetErrorMessage(messageKey));
@@ -107,10 +106,11 @@ namespace MzServiceTickerBusiness
         }
 
         /// <summary>
-        /// Returns the number of stored records equal on all Unique fields, or 0 when the type
-        /// declares none; a Unique field naming a missing property throws.
+        /// Returns the number of stored records, other than the one with excludedId, equal on all
+        /// Unique fields, or 0 when the type declares none; a Unique field naming a missing property
+        /// throws.
         /// </summary>
-        private int CountUniqueObject(T businessObject)
+        private int CountUniqueObject(T businessObject, int excludedId = 0)
         {
             DataWhereFilter whereFilter = new DataWhereFilter();
 
@@ -132,7 +132,7 @@ namespace MzServiceTickerBusiness
             }
 
             List<T> listUnique = PersistanceDataAccess.List(whereFilter);
-            return listUnique.Count;
+            return listUnique.Count(o => (int)o.GetType().GetProperty("Id").GetValue(o) != excludedId);
         }
 
         private T UpdateObjectChangeTrackingData(

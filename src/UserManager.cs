@@ -66,10 +66,10 @@ namespace MzServiceTickerBusiness
             // LastChangedBy and LastChangeDateTime without the concurrency check.
             user.LastLogon = DateTime.Now;
             this.Update(user.Id, user);
-            // Blanks the password on this instance only; the returned object is freshly read by
-            // id.
-            user.Password = string.Empty;
-            return GetById(user.Id);
+            // Returns the user freshly read by id, with its password blanked.
+            User authenticatedUser = GetById(user.Id);
+            authenticatedUser.Password = string.Empty;
+            return authenticatedUser;
         }
     }
 }

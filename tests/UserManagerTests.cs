@@ -60,6 +60,21 @@ namespace MzServiceTickerBusiness.Tests
         }
 
         [Fact]
+        public void UpdateRefusesOnlyUniqueValuesThatAnotherRecordHolds()
+        {
+            TicketManager ticketManager = new TicketManager();
+            Ticket ticket = ticketManager.Create(new Ticket(), "test");
+            Assert.Equal(1, ticketManager.Update(ticket.Id, ticket));
+
+            User user = NewUser();
+            user.Username = Guid.NewGuid().ToString();
+            Assert.Equal(1, manager.Update(user.Id, user));
+            Assert.Equal(user.Username, manager.GetById(user.Id).Username);
+            user.Username = NewUser().Username;
+            AssertRaises("UserAlreadyExists", () => manager.Update(user.Id, user));
+        }
+
+        [Fact]
         public void ListFiltersOrdersAndPages()
         {
             string prefix = Guid.NewGuid().ToString();
@@ -112,6 +127,7 @@ namespace MzServiceTickerBusiness.Tests
             Assert.Equal(string.Empty, error);
             Assert.Equal(user.Id, authenticated.Id);
             Assert.NotNull(authenticated.LastLogon);
+            Assert.Equal(string.Empty, authenticated.Password);
         }
     }
 }
