@@ -8,22 +8,15 @@ using Xunit;
 
 namespace MzServiceTickerBusiness.Tests
 {
-    /// <summary>
-    /// The generic record jobs and the user jobs, through UserManager on the database of db/setup.sh.
-    /// </summary>
+    // The generic record jobs and the user jobs, on the database of db/setup.sh.
     public class UserManagerTests
     {
         private readonly UserManager manager = new UserManager();
 
         private User NewUser(string username = null, bool passwordExpired = false, bool enabled = true)
         {
-            return manager.Create(new User
-            {
-                Username = username ?? Guid.NewGuid().ToString(),
-                Password = "secret",
-                PasswordExpired = passwordExpired,
-                Enabled = enabled
-            }, "test");
+            return manager.Create(new User { Username = username ?? Guid.NewGuid().ToString(), Password = "secret",
+                PasswordExpired = passwordExpired, Enabled = enabled }, "test");
         }
 
         private static void AssertRaises(string messageKey, Action action)

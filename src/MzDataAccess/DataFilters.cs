@@ -14,11 +14,12 @@ namespace MzDataAccess
 
         public enum DataWhereFilterOperator
         {
-            Equal
+            Equal,
+            GreaterOrEqual,
+            LessOrEqual
         }
 
-        public List<(string Field, DataWhereFilterOperator Operator, object Value)> Items { get; } =
-            new List<(string Field, DataWhereFilterOperator Operator, object Value)>();
+        public List<(string Field, DataWhereFilterOperator Operator, object Value)> Items { get; } = new();
 
         public void AddFilterItem(
             DataWhereFilterItemType itemType, string field, DataWhereFilterOperator filterOperator, object value)
@@ -32,7 +33,7 @@ namespace MzDataAccess
     /// </summary>
     public class DataLikeFilter
     {
-        public List<(string Field, string Value)> Items { get; } = new List<(string Field, string Value)>();
+        public List<(string Field, string Value)> Items { get; } = new();
 
         public void AddFilterItem(string field, string value)
         {
@@ -45,7 +46,7 @@ namespace MzDataAccess
     /// </summary>
     public class DataOrderByFilter
     {
-        public List<string> Fields { get; } = new List<string>();
+        public List<string> Fields { get; } = new();
 
         public void AddFilterItem(string field)
         {

@@ -38,4 +38,15 @@ namespace MzServiceTickerModel
     public class UserContract : BusinessObject
     {
     }
+
+    /// <summary>
+    /// One reading of an RFID tag at a collection point.
+    /// </summary>
+    public class Track : BusinessObject
+    {
+        public string RfidTagSerial { get; set; }
+        public int RfidCollPointId { get; set; }
+        public int TrackedAssetId { get; set; }
+        public DateTime? TrackDateTime { get; set; }
+    }
 }

@@ -6,11 +6,13 @@ namespace MzServiceTickerBusiness.ReportManager
     public class TrackPerRfidCollPointManager
     {
         /// <summary>
-        /// Returns a new empty table for the given collection point and optional time range.
+        /// Lists the readings at the collection point between the optional start and end times, in
+        /// time order: date and time, RFID tag, tracked asset.
         /// </summary>
         public ReportTable GetReport(int rfidCollPointId, DateTime? startDateTime, DateTime? endDateTime)
         {
-            ReportTable reportTable = new ReportTable();
+            ReportTable reportTable = TrackReport.GetReport("Track per collection point", "RfidCollPointId", rfidCollPointId,
+                startDateTime, endDateTime, "TrackDateTime", "RfidTagSerial", "TrackedAssetId");
 
             return reportTable;
         }

@@ -8,11 +8,13 @@ namespace MzServiceTickerBusiness.ReportManager
     public class TrackPerRfidTagManager
     {
         /// <summary>
-        /// Returns a new empty table for the given tag serial and optional start and end times.
+        /// Lists the readings of the RFID tag between the optional start and end times, in time
+        /// order: date and time, collection point, tracked asset.
         /// </summary>
         public ReportTable GetReport(string rfidTagSerial, DateTime? startDateTime, DateTime? endDateTime)
         {
-            ReportTable reportTable = new ReportTable();
+            ReportTable reportTable = TrackReport.GetReport("Track per RFID tag", "RfidTagSerial", rfidTagSerial,
+                startDateTime, endDateTime, "TrackDateTime", "RfidCollPointId", "TrackedAssetId");
 
             return reportTable;
         }

@@ -6,11 +6,13 @@ namespace MzServiceTickerBusiness.ReportManager
     public class TrackPerTrackedAssetManager
     {
         /// <summary>
-        /// Returns a new empty table for the given tracked asset and optional time range.
+        /// Lists the readings of the tracked asset between the optional start and end times, in time
+        /// order: date and time, collection point, RFID tag.
         /// </summary>
         public ReportTable GetReport(int trackedAssetId, DateTime? startDateTime, DateTime? endDateTime)
         {
-            ReportTable reportTable = new ReportTable();
+            ReportTable reportTable = TrackReport.GetReport("Track per tracked asset", "TrackedAssetId", trackedAssetId,
+                startDateTime, endDateTime, "TrackDateTime", "RfidCollPointId", "RfidTagSerial");
 
             return reportTable;
         }

@@ -4,7 +4,7 @@ namespace MzCommon.MessageHandler
 {
     public static class MessageGetter
     {
-        private static readonly Dictionary<string, string> ErrorMessages = new Dictionary<string, string>
+        private static readonly Dictionary<string, string> ErrorMessages = new()
         {
             { "ContractAlreadyExists", "The contract already exists." },
             { "ContractNotFound", "The contract was not found." },
@@ -21,6 +21,9 @@ namespace MzCommon.MessageHandler
             { "TicketAlreadyExists", "The ticket already exists." },
             { "TicketNotFound", "The ticket was not found." },
             { "TicketLazyChange", "The ticket was changed by someone else." },
+            { "TrackAlreadyExists", "The track already exists." },
+            { "TrackNotFound", "The track was not found." },
+            { "TrackLazyChange", "The track was changed by someone else." },
             { "UserContractAlreadyExists", "The user contract already exists." },
             { "UserContractNotFound", "The user contract was not found." },
             { "UserContractLazyChange", "The user contract was changed by someone else." },

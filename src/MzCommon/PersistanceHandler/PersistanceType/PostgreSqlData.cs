@@ -13,7 +13,7 @@ namespace MzCommon.PersistanceHandler.PersistanceType
     /// </summary>
     public class PostgreSqlData<T> : Data<T> where T : class, new()
     {
-        private static readonly string[] Operators = { "=" };
+        private static readonly string[] Operators = { "=", ">=", "<=" };
         private static readonly string Table = Quote(typeof(T).Name);
         private static readonly PropertyInfo[] Properties = typeof(T).GetProperties();
         private static readonly PropertyInfo[] Columns = Properties.Where(p => p.Name != "Id").ToArray();
