@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 if ! dpkg -s postgresql >/dev/null 2>&1; then
-    apt-get update && apt-get install -y postgresql
+    apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y postgresql
 fi
 service postgresql start
 until pg_isready -q -h localhost; do sleep 1; done
