@@ -71,10 +71,12 @@ namespace MzServiceTickerBusiness
 
             PropertyInfo[] properties = businessObject.GetType().GetProperties();
             object value;
-            // Copies every public property from the incoming object, including tracking fields,
-            // which the lines below then overwrite.
+            // Copies every public property from the incoming object but the stored creation stamps
+            // and Deleted; the lines below then overwrite the id and the change stamps.
             foreach (PropertyInfo prop in properties)
             {
+                if (prop.Name == "CreatedBy" || prop.Name == "CreateDateTime" || prop.Name == "Deleted")
+                    continue;
                 value = prop.GetValue(businessObject, null);
                 businessObjectFromPersistance.GetType().GetProperty(prop.Name).SetValue(businessObjectFromPersistance, value);
             }

@@ -42,9 +42,13 @@ namespace MzServiceTickerBusiness.Tests
             User user = NewUser();
             User copy = manager.GetById(user.Id);
             user.Password = "changed";
+            user.CreatedBy = null;
+            user.CreateDateTime = null;
+            user.Deleted = true;
             Assert.Equal(1, manager.Update(user.Id, user));
             User stored = manager.GetById(user.Id);
             Assert.Equal("changed", stored.Password);
+            Assert.Equal((copy.CreatedBy, copy.CreateDateTime), (stored.CreatedBy, stored.CreateDateTime));
             Assert.Equal(Environment.UserName, stored.LastChangedBy);
             Assert.NotNull(stored.LastChangeDateTime);
             AssertRaises("UserNotFound", () => manager.Update(-1, user));
