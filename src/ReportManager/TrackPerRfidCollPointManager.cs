@@ -11,10 +11,8 @@ namespace MzServiceTickerBusiness.ReportManager
         /// </summary>
         public ReportTable GetReport(int rfidCollPointId, DateTime? startDateTime, DateTime? endDateTime)
         {
-            ReportTable reportTable = TrackReport.GetReport("Track per collection point", "RfidCollPointId", rfidCollPointId,
+            return TrackReport.GetReport("Track per collection point", "RfidCollPointId", rfidCollPointId,
                 startDateTime, endDateTime, "TrackDateTime", "RfidTagSerial", "TrackedAssetId");
-
-            return reportTable;
         }
     }
 }

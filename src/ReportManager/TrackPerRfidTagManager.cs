@@ -13,10 +13,8 @@ namespace MzServiceTickerBusiness.ReportManager
         /// </summary>
         public ReportTable GetReport(string rfidTagSerial, DateTime? startDateTime, DateTime? endDateTime)
         {
-            ReportTable reportTable = TrackReport.GetReport("Track per RFID tag", "RfidTagSerial", rfidTagSerial,
+            return TrackReport.GetReport("Track per RFID tag", "RfidTagSerial", rfidTagSerial,
                 startDateTime, endDateTime, "TrackDateTime", "RfidCollPointId", "TrackedAssetId");
-
-            return reportTable;
         }
     }
 }

@@ -11,10 +11,8 @@ namespace MzServiceTickerBusiness.ReportManager
         /// </summary>
         public ReportTable GetReport(int trackedAssetId, DateTime? startDateTime, DateTime? endDateTime)
         {
-            ReportTable reportTable = TrackReport.GetReport("Track per tracked asset", "TrackedAssetId", trackedAssetId,
+            return TrackReport.GetReport("Track per tracked asset", "TrackedAssetId", trackedAssetId,
                 startDateTime, endDateTime, "TrackDateTime", "RfidCollPointId", "RfidTagSerial");
-
-            return reportTable;
         }
     }
 }
